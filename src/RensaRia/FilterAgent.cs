@@ -8,7 +8,7 @@ internal partial class Module
     [DllImport("msvcr90.dll"), SuppressUnmanagedCodeSecurity]
     public static extern void _com_issue_errorex(int p0, IntPtr p1, ref Guid p2);
     [DllImport("msvcr90.dll"), SuppressUnmanagedCodeSecurity]
-    public static extern int _DllMainCRTStartup(IntPtr p0, uint p1, IntPtr p2);
+    public static extern int _DllMainCRTStartup(IntPtr hinstDLL, uint fdwReason, IntPtr lpvReserved);
     [DllImport("KERNEL32"), SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
     [DllImport("KERNEL32"), SuppressUnmanagedCodeSecurity]
