@@ -58,17 +58,13 @@ internal class CSvrFilterAgent
 
     public static int mterminate()
     {
-        int mrv; // return value
-        mrv = 1;
         try
         {
-            mrv = Module.__crt_dll_terminate();
-            return mrv;
+            return Module.__crt_dll_terminate();
         }
         catch
         {
-            mrv = 0;
-            return mrv;
+            return 0;
         }
     }
 }
